@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ParkOk : MonoBehaviour
+{
+    public ParkOk()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        bool mutable_true = true;
+        // Logs "Good" only on frames where all four static corner flags are true.
+        if ((ParkLd.LeftDownOk == mutable_true) && (ParkRd.RightDownOk == mutable_true) && (ParkRup.RightUpOk == mutable_true) && (ParkLup.LeftUpOk == mutable_true)) print("Good");
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Corner sensor: reports through ApplyDamageRD to this object and its parents, sending true while
+/// inside a trigger tagged "Park" and false on leaving it.
+/// </summary>
+[Serializable]
+public class ParkRd : MonoBehaviour
+{
+    [NonSerialized]
+    public static bool RightDownOk;
+
+    public ParkRd()
+    {
+    }
+
+    /// <summary>
+    /// Clears the static flag for each level.
+    /// </summary>
+    public virtual void Start() => ParkRd.RightDownOk = false;
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", true);
+    }
+
+    public virtual void OnTriggerExit(Collider other)
+    {
+        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", false);
+    }
+
+    /// <summary>
+    /// Resent on each physics step while overlapping.
+    /// </summary>
+    public virtual void OnTriggerStay(Collider other)
+    {
+        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", true);
+    }
+
+    public virtual void Main()
+    {
+    }
+}
