@@ -55,7 +55,7 @@ public class CamChange : UnityEngine.MonoBehaviour
                     ++this.ChangeCam;
                 }
                 
-                if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Ended)
+                if (UnityEngine.Input.GetTouch(index).phase == UnityEngine.TouchPhase.Ended)
                 {
                     this.camc = false;
                 }

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Corner sensor: reports through ApplyDamageLD to this object and its parents, sending true while
-/// inside a trigger tagged "Park" and false on leaving it.
+/// Corner sensor: sets its static flag and reports through ApplyDamageLD to this object and its
+/// parents, both true while inside a trigger tagged "Park" and false on leaving it.
 /// </summary>
 [Serializable]
 public class ParkLd : MonoBehaviour
@@ -26,12 +26,12 @@ public class ParkLd : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLD", true);
+        if ((other.tag == "Park")) { ParkLd.LeftDownOk = true; this.SendMessageUpwards("ApplyDamageLD", true); }
     }
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLD", false);
+        if ((other.tag == "Park")) { ParkLd.LeftDownOk = false; this.SendMessageUpwards("ApplyDamageLD", false); }
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class ParkLd : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerStay(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLD", true);
+        if ((other.tag == "Park")) { ParkLd.LeftDownOk = true; this.SendMessageUpwards("ApplyDamageLD", true); }
     }
 
     public virtual void Main()

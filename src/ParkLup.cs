@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Corner sensor: reports through ApplyDamageLU to this object and its parents, sending true while
-/// inside a trigger tagged "Park" and false on leaving it.
+/// Corner sensor: sets its static flag and reports through ApplyDamageLU to this object and its
+/// parents, both true while inside a trigger tagged "Park" and false on leaving it.
 /// </summary>
 [Serializable]
 public class ParkLup : MonoBehaviour
@@ -26,12 +26,12 @@ public class ParkLup : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLU", true);
+        if ((other.tag == "Park")) { ParkLup.LeftUpOk = true; this.SendMessageUpwards("ApplyDamageLU", true); }
     }
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLU", false);
+        if ((other.tag == "Park")) { ParkLup.LeftUpOk = false; this.SendMessageUpwards("ApplyDamageLU", false); }
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class ParkLup : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerStay(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageLU", true);
+        if ((other.tag == "Park")) { ParkLup.LeftUpOk = true; this.SendMessageUpwards("ApplyDamageLU", true); }
     }
 
     public virtual void Main()

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Corner sensor: reports through ApplyDamageRD to this object and its parents, sending true while
-/// inside a trigger tagged "Park" and false on leaving it.
+/// Corner sensor: sets its static flag and reports through ApplyDamageRD to this object and its
+/// parents, both true while inside a trigger tagged "Park" and false on leaving it.
 /// </summary>
 [Serializable]
 public class ParkRd : MonoBehaviour
@@ -26,12 +26,12 @@ public class ParkRd : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", true);
+        if ((other.tag == "Park")) { ParkRd.RightDownOk = true; this.SendMessageUpwards("ApplyDamageRD", true); }
     }
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", false);
+        if ((other.tag == "Park")) { ParkRd.RightDownOk = false; this.SendMessageUpwards("ApplyDamageRD", false); }
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class ParkRd : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerStay(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRD", true);
+        if ((other.tag == "Park")) { ParkRd.RightDownOk = true; this.SendMessageUpwards("ApplyDamageRD", true); }
     }
 
     public virtual void Main()

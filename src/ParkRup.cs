@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Corner sensor: reports through ApplyDamageRU to this object and its parents, sending true while
-/// inside a trigger tagged "Park" and false on leaving it.
+/// Corner sensor: sets its static flag and reports through ApplyDamageRU to this object and its
+/// parents, both true while inside a trigger tagged "Park" and false on leaving it.
 /// </summary>
 [Serializable]
 public class ParkRup : MonoBehaviour
@@ -26,12 +26,12 @@ public class ParkRup : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRU", true);
+        if ((other.tag == "Park")) { ParkRup.RightUpOk = true; this.SendMessageUpwards("ApplyDamageRU", true); }
     }
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRU", false);
+        if ((other.tag == "Park")) { ParkRup.RightUpOk = false; this.SendMessageUpwards("ApplyDamageRU", false); }
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class ParkRup : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerStay(Collider other)
     {
-        if ((other.tag == "Park")) this.SendMessageUpwards("ApplyDamageRU", true);
+        if ((other.tag == "Park")) { ParkRup.RightUpOk = true; this.SendMessageUpwards("ApplyDamageRU", true); }
     }
 
     public virtual void Main()
