@@ -53,7 +53,8 @@ public class Host
         }
     }
 
-    static float Number(string word) => float.Parse(word, NumberStyles.Float, CultureInfo.InvariantCulture);
+    static float Number(string word) =>
+        float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : throw new FormatException($"{word} is not a number");
 
     GUITexture Texture(string name) =>
         Level[name]?.GetComponent(typeof(GUITexture)) as GUITexture ?? throw new ArgumentException($"no GUI texture named {name}");

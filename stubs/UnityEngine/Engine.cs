@@ -116,7 +116,7 @@ namespace UnityEngine
                     GUITexture t => "texture " + t.texture?.name,
                     Renderer r => "material " + r.sharedMaterial?.name,
                     Camera c => c.enabled ? "camera on" : "camera off",
-                    Animation a when a.playing != null => $"animation {a.playing} (speed {a[a.playing].speed:0.##})",
+                    Animation a => a.playing == null ? "animation none" : $"animation {a.playing} (speed {a[a.playing].speed:0.##})",
                     _ => null,
                 };
                 if (state != null) Note(component, component.gameObject.name, state, print);
