@@ -55,7 +55,7 @@ public class Level
         var car = l.Make("Car");
         car.tag = "Park";
         Box(car, new Vector3(0, 0.75f, 0), new Vector3(2, 1.5f, 4), false);
-        Add<Rigidbody>(car).isKinematic = true;
+        Add<Rigidbody>(car);
         Add<AudioSource>(car);
         Add<StartCanGo>(car);
         var crack = Add<Crack>(car);
@@ -155,7 +155,7 @@ public class Level
         Add<GUIText>(l.Make("WinText", winScreen)).pixelOffset = new Vector2(0, 40);
         var loseScreen = l.Hud("LoseScreen", null, 0.5f, 0.55f, 400, 200, "LosePanel");
         var fail = l.Make("FailMark", loseScreen);
-        fail.transform.localScale = new Vector3(3, 3, 3);
+        fail.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
         Add<FailAn>(fail);
         var timeOverScreen = l.Hud("TimeOverScreen", null, 0.5f, 0.55f, 400, 200, "TimeOverPanel");
         var backScreen = l.Hud("BackScreen", null, 0.5f, 0.5f, 800, 480, "BackPanel");
@@ -228,7 +228,7 @@ public class Level
         smoothFollow.target = driver.transform;
         smoothFollow.target2 = car.transform;
         Add<DeadCam>(camera1);
-        var camera2 = l.Make("Camera2", null, 0, 10, -10);
+        var camera2 = l.Make("Camera2", null, 8, 10, -8);
         camChange.camera2 = Add<Camera>(camera2);
         camChange.camera2.enabled = false;
         Add<Follow>(camera2).target = car.transform;

@@ -64,6 +64,8 @@ namespace UnityEngine
         internal static void Clear()
         {
             touches.Clear();
+            buttons.Clear();
+            axes.Clear();
             EndFrame();
         }
     }
