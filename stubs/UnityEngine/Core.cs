@@ -106,9 +106,7 @@ namespace UnityEngine
             if (!methods.TryGetValue(key, out var info))
                 methods[key] = info = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
-            if (info == null) return;
-            var result = info.Invoke(this, args);
-            if (result is IEnumerator routine) StartCoroutine(routine);
+            info?.Invoke(this, args);
         }
     }
 

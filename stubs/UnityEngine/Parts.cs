@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default, Once, Loop }
+    public enum WrapMode { Once, Loop }
 
     public class AudioClip : Object { }
 
