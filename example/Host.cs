@@ -47,7 +47,7 @@ public class Host
         {
             Run(words);
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+        catch (Exception e) when (e is FormatException || e is ArgumentException)
         {
             output.WriteLine($"line {number}: {e.Message}; skipped: {text.Trim()}");
         }
@@ -61,8 +61,14 @@ public class Host
 
     void Run(string[] w)
     {
-        if (w.Length != (w[0] switch { "wait" or "release" or "key" => 2, "click" or "button" or "axis" => 3, "touch" => w.Length == 4 ? 4 : 2, _ => -1 }))
-            throw new ArgumentException(w[0] is "wait" or "release" or "key" or "click" or "button" or "axis" or "touch" ? "wrong number of words" : "unknown command");
+        int words = w[0] switch
+        {
+            "wait" or "release" or "key" => 2,
+            "click" or "button" or "axis" => 3,
+            "touch" => w.Length == 4 ? 4 : 2,
+            _ => throw new ArgumentException("unknown command"),
+        };
+        if (w.Length != words) throw new ArgumentException("wrong number of words");
         switch (w[0])
         {
             case "wait":
