@@ -117,8 +117,7 @@ public class Host
         if (Level != level || Ended) return;
         foreach (var (t, place) in Placed())
         {
-            if (!before.TryGetValue(t, out var was)) continue;
-            var (position, rotation, scale) = was;
+            var (position, rotation, scale) = before[t];
             if ($"{position}" != $"{place.position}") Engine.Say(t.gameObject.name, $"position {place.position}");
             if ($"{rotation}" != $"{place.rotation}") Engine.Say(t.gameObject.name, $"rotation {place.rotation}");
             if ($"{scale}" != $"{place.scale}") Engine.Say(t.gameObject.name, $"scale {place.scale}");
@@ -126,5 +125,5 @@ public class Host
     }
 
     Dictionary<Transform, (Vector3 position, Vector3 rotation, Vector3 scale)> Placed() =>
-        UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().ToDictionary(t => t, t => (t.localPosition, t.localEulerAngles, t.localScale));
+        Level.Objects.Select(g => g.transform).ToDictionary(t => t, t => (t.localPosition, t.localEulerAngles, t.localScale));
 }

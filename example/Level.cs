@@ -13,6 +13,9 @@ public class Level
     /// <summary>The level's object of that name, shown or hidden; null where there is none.</summary>
     public GameObject this[string name] => objects.TryGetValue(name, out var found) ? found : null;
 
+    /// <summary>Every object of the level, shown or hidden.</summary>
+    public IEnumerable<GameObject> Objects => objects.Values;
+
     GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
     {
         var made = objects[name] = new GameObject(name);
@@ -51,6 +54,10 @@ public class Level
     {
         var l = new Level();
 
+        // Model B is shown at load and its figure is made first, so that on the first frame
+        // LevelProgress.Start clears the level's flags before CarChange.Start hides model B.
+        var figure = l.Make("Figure");
+
         // The car, facing +z, and the driver standing in its door.
         var car = l.Make("Car");
         car.tag = "Park";
@@ -80,7 +87,6 @@ public class Level
         Add<CarAnFast>(body);
         carChange.CarModelA = l.Make("ModelA", body);
         carChange.CarModelB = l.Make("ModelB", body);
-        carChange.CarModelB.activeSelf = false;
 
         var driver = carStop.Walks = l.Make("Driver", car, -1.5f, 0, 0.5f);
         driver.tag = "Player";
@@ -205,7 +211,7 @@ public class Level
         Add<Stopa>(music);
 
         // The driving model's figure and lights, shown once the car is awake.
-        var figure = l.Make("Figure", carChange.CarModelB);
+        figure.transform.parent = carChange.CarModelB.transform;
         Add<Animation>(figure);
         Add<AudioSource>(figure);
         var progress = Add<LevelProgress>(figure);

@@ -110,6 +110,16 @@ public class RuleTests
     }
 
     [Fact]
+    public void LevelAfterAParkCountdownWinStartsWithItsFlagsCleared()
+    {
+        var s = new Session().Do(Session.Parked + "\nwait 4\nclick 550 300\nwait 3.5\ntouch CamButton\nwait 0.2");
+        Assert.True(s.Get<Camera>("Camera2").enabled);
+        Assert.True(s.Get<Hbar>("Game").progress > 0);
+        s.Do("release CamButton\nkey Escape\nwait 0.1");
+        Assert.True(GameButton.PauseOk);
+    }
+
+    [Fact]
     public void TimerStandsStillBeforeTheStartAndWhilePaused()
     {
         var s = new Session().Do("wait 2.9");
