@@ -59,6 +59,9 @@ public class Host
     GUITexture Texture(string name) =>
         Level[name]?.GetComponent(typeof(GUITexture)) as GUITexture ?? throw new ArgumentException($"no GUI texture named {name}");
 
+    Vector2 Point(string[] w) =>
+        Texture(w[1]).GetScreenRect().center + (w.Length == 4 ? new Vector2(Number(w[2]), Number(w[3])) : Vector2.zero);
+
     void Run(string[] w)
     {
         int words = w[0] switch
@@ -66,19 +69,27 @@ public class Host
             "wait" or "release" or "key" => 2,
             "click" or "button" or "axis" => 3,
             "touch" => w.Length == 4 ? 4 : 2,
+            "move" => 4,
             _ => throw new ArgumentException("unknown command"),
         };
         if (w.Length != words) throw new ArgumentException("wrong number of words");
+        Vector2 point;
         switch (w[0])
         {
             case "wait":
                 Wait(Number(w[1]));
                 break;
             case "touch":
-                var point = Texture(w[1]).GetScreenRect().center + (w.Length == 4 ? new Vector2(Number(w[2]), Number(w[3])) : Vector2.zero);
+                point = Point(w);
                 if (fingers.TryGetValue(w[1], out int held)) Input.Lift(held);
                 Input.Press(fingers[w[1]] = nextFinger++, point);
                 Engine.Say("Host", $"touch {w[1]} at {point}");
+                break;
+            case "move":
+                if (!fingers.TryGetValue(w[1], out int moved)) throw new ArgumentException($"no finger on {w[1]}");
+                point = Point(w);
+                Input.Move(moved, point);
+                Engine.Say("Host", $"finger from {w[1]} slides to {point}");
                 break;
             case "release":
                 if (!fingers.Remove(w[1], out int finger)) throw new ArgumentException($"no finger on {w[1]}");

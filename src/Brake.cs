@@ -32,6 +32,9 @@ public class Brake : UnityEngine.MonoBehaviour
             int touchCount = UnityEngine.Input.touchCount;
             if (touchCount > 0)
             {
+                // Held only while a finger is on the button: one that slid off lets go.
+                Brake.brakeOk = 0;
+                Brake.ButtonHeld = false;
                 for (int index = 0; index < touchCount; ++index)
                 {
                     UnityEngine.Touch iTouch = UnityEngine.Input.GetTouch(index);

@@ -21,9 +21,14 @@ public class Enter : MonoBehaviour
 		int touchCount = Input.touchCount;
 		if (touchCount > 0)
 		{
+			bool onButton = false;
 			for (int i = 0; i < touchCount; i++)
 			{
 				Touch touch = Input.GetTouch(i);
+				if (StopButton.HitTest(touch.position))
+				{
+					onButton = true;
+				}
 				if (StopButton.HitTest(touch.position) && !LevelProgress.Win && !Crack.CrackOver && !Hbar.TimeOver)
 				{
 					StopButtonHeld = true;
@@ -36,6 +41,10 @@ public class Enter : MonoBehaviour
 				{
 					StopButtonHeld = false;
 				}
+			}
+			if (!onButton)
+			{
+				StopButtonHeld = false;
 			}
 		}
 	}

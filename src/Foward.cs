@@ -21,9 +21,11 @@ if(CarEntryController.GetCar==GO)
 	int fingerCount = Input.touchCount;
 	if ( fingerCount > 0 )
 	{	
+			bool onButton=false;
 			for(int j=0;j<fingerCount;j++)
 			{
 				Touch touch= Input.GetTouch(j);
+				if(StopButton.HitTest(touch.position)){onButton=true;}
 				// Holding counts only while there is no win, crash or timeout.
 				if(StopButton.HitTest(touch.position)&&(!LevelProgress.Win) && !Crack.CrackOver && !Hbar.TimeOver){
 									ForwardPressed=true;
@@ -34,8 +36,7 @@ if(CarEntryController.GetCar==GO)
 									if(GearChange.ChangeOk==false){HoldTime+=Time.deltaTime;}
 									if(GearChange.ChangeOk==GO){HoldTime-=Time.deltaTime/3;}
 						}
-						// Only a release on the button clears the state; a finger sliding off
-						// leaves it set.
+						// A release on the button clears the state, and so does a finger sliding off.
 						if(Input.GetTouch(j).phase==TouchPhase.Ended && StopButton.HitTest(touch.position)
 						){
 						FowardOk=false;
@@ -44,6 +45,7 @@ if(CarEntryController.GetCar==GO)
 					   		print ("NoStop");
 							}
 			}
+			if(!onButton){FowardOk=false;HoldTime=0;ForwardPressed=false;}
 	}
 }
 }

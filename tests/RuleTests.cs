@@ -46,6 +46,9 @@ public class RuleTests
         Assert.False(Foward.ForwardPressed);
         s.Do("touch Gear\nwait 0.1\nrelease Gear\ntouch Pedal\nwait 0.9");
         Session.Near(-0.3f, Foward.HoldTime, 0.02f);
+        s.Do("move Pedal -300 0\nwait 0.1");
+        Assert.Equal(0, Foward.HoldTime);
+        Assert.False(Foward.ForwardPressed);
     }
 
     [Fact]
@@ -57,6 +60,9 @@ public class RuleTests
         s.Do("release Brake\nwait 0.5");
         Assert.Equal(0, Brake.brakeOk);
         Assert.True(s["Car"].transform.position.z > 0);
+        s.Do("touch Brake\nwait 0.5\nmove Brake -200 0\nwait 0.1");
+        Assert.Equal(0, Brake.brakeOk);
+        Assert.Equal("BrakeUp", s.Last("Brake: texture"));
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Stationary, Ended }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public enum KeyCode { Escape }
 
@@ -35,6 +35,13 @@ namespace UnityEngine
         /// <summary>Host: a finger goes down at a point in screen pixels from the bottom left.</summary>
         public static void Press(int fingerId, Vector2 position) =>
             touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
+
+        /// <summary>Host: the finger slides to a point; the next frame sees it Moved.</summary>
+        public static void Move(int fingerId, Vector2 position)
+        {
+            int i = touches.FindIndex(t => t.fingerId == fingerId);
+            if (i >= 0) touches[i] = new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Moved };
+        }
 
         /// <summary>Host: the finger lifts; the next frame sees it Ended.</summary>
         public static void Lift(int fingerId)
