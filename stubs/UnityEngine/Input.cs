@@ -37,17 +37,15 @@ namespace UnityEngine
             touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
 
         /// <summary>Host: the finger slides to a point; the next frame sees it Moved.</summary>
-        public static void Move(int fingerId, Vector2 position)
-        {
-            int i = touches.FindIndex(t => t.fingerId == fingerId);
-            if (i >= 0) touches[i] = new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Moved };
-        }
+        public static void Move(int fingerId, Vector2 position) => Change(fingerId, TouchPhase.Moved, position);
 
-        /// <summary>Host: the finger lifts; the next frame sees it Ended.</summary>
-        public static void Lift(int fingerId)
+        /// <summary>Host: the finger lifts where it is; the next frame sees it Ended.</summary>
+        public static void Lift(int fingerId) => Change(fingerId, TouchPhase.Ended, null);
+
+        static void Change(int fingerId, TouchPhase phase, Vector2? position)
         {
             int i = touches.FindIndex(t => t.fingerId == fingerId);
-            if (i >= 0) touches[i] = new Touch { fingerId = fingerId, position = touches[i].position, phase = TouchPhase.Ended };
+            if (i >= 0) touches[i] = new Touch { fingerId = fingerId, position = position ?? touches[i].position, phase = phase };
         }
 
         public static void PressKey(string name) => keysDown.Add(name.ToLowerInvariant());
