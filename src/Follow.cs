@@ -17,23 +17,22 @@ public class Follow : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if (!(bool)target)
+		if (!target)
 		{
 			return;
 		}
-		float eulerAngles = target.eulerAngles.y;
-		float position = target.position.y + height;
-		float eulerAngles2 = transform.eulerAngles.y;
-		float position2 = transform.position.y;
-		eulerAngles2 = Mathf.LerpAngle(eulerAngles2, eulerAngles, rotationDamping * Time.deltaTime);
-		position2 = Mathf.Lerp(position2, position, heightDamping * Time.deltaTime);
+		float targetAngle = target.eulerAngles.y;
+		float targetHeight = target.position.y + height;
+		float currentAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
+		currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
 		Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
 		transform.position = target.position;
 		transform.position -= rotation * Vector3.forward * distance;
-		float num = position2;
-		Vector3 position3 = transform.position;
-		position3.y = num;
-		transform.position = position3;
+		Vector3 cameraPosition = transform.position;
+		cameraPosition.y = currentHeight;
+		transform.position = cameraPosition;
 		transform.LookAt(target);
 	}
 }

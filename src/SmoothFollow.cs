@@ -37,36 +37,34 @@ public class SmoothFollow : MonoBehaviour
 	{
 		if (!CarEntryController.GetCar)
 		{
-			float eulerAngles = target.eulerAngles.y;
-			float position = target.position.y + height;
-			float eulerAngles2 = transform.eulerAngles.y;
-			float position2 = transform.position.y;
-			eulerAngles2 = Mathf.LerpAngle(eulerAngles2, eulerAngles, rotationDamping * Time.deltaTime);
-			position2 = Mathf.Lerp(position2, position, heightDamping * Time.deltaTime);
-			Quaternion rotation = Quaternion.Euler(0f, eulerAngles2, 0f);
+			float targetAngle = target.eulerAngles.y;
+			float targetHeight = target.position.y + height;
+			float currentAngle = transform.eulerAngles.y;
+			float currentHeight = transform.position.y;
+			currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
+			currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
+			Quaternion rotation = Quaternion.Euler(0f, currentAngle, 0f);
 			transform.position = target.position;
 			transform.position -= rotation * Vector3.forward * distance;
-			float num = position2;
-			Vector3 position3 = transform.position;
-			position3.y = num;
-			transform.position = position3;
+			Vector3 cameraPosition = transform.position;
+			cameraPosition.y = currentHeight;
+			transform.position = cameraPosition;
 			transform.LookAt(target);
 		}
 		if (CarEntryController.GetCar)
 		{
-			float eulerAngles3 = target2.eulerAngles.y;
-			float position4 = target2.position.y + height;
-			float eulerAngles4 = transform.eulerAngles.y;
-			float position5 = transform.position.y;
-			eulerAngles4 = Mathf.LerpAngle(eulerAngles4, eulerAngles3, rotationDamping * Time.deltaTime);
-			position5 = Mathf.Lerp(position5, position4, heightDamping * Time.deltaTime);
-			Quaternion rotation2 = Quaternion.Euler(0f, eulerAngles4, 0f);
+			float targetAngle = target2.eulerAngles.y;
+			float targetHeight = target2.position.y + height;
+			float currentAngle = transform.eulerAngles.y;
+			float currentHeight = transform.position.y;
+			currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
+			currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
+			Quaternion rotation = Quaternion.Euler(0f, currentAngle, 0f);
 			transform.position = target2.position;
-			transform.position -= rotation2 * Vector3.forward * distance;
-			float num3 = position5;
-			Vector3 position6 = transform.position;
-			position6.y = num3;
-			transform.position = position6;
+			transform.position -= rotation * Vector3.forward * distance;
+			Vector3 cameraPosition = transform.position;
+			cameraPosition.y = currentHeight;
+			transform.position = cameraPosition;
 			transform.LookAt(target2);
 		}
 	}
