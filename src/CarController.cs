@@ -25,7 +25,7 @@ public class CarController : UnityEngine.MonoBehaviour
 
     private float mass = 500f;
 
-    private UnityEngine.Vector3 centerOfMass = new UnityEngine.Vector3((float)0, -0.25f, (float)1);
+    private UnityEngine.Vector3 centerOfMass = new UnityEngine.Vector3(0f, -0.25f, 1f);
 
     private object frontJoint;
 
@@ -69,7 +69,7 @@ public class CarController : UnityEngine.MonoBehaviour
 
     private float steerAmount;
 
-    private object defaultForkAngle;
+    private UnityEngine.Quaternion defaultForkAngle;
 
     private object forkSteeringPoint;
 
@@ -108,12 +108,12 @@ public class CarController : UnityEngine.MonoBehaviour
             return;
         }
         
-        if ((!(UnityEngine.MeshFilter)this.frontWheel.gameObject.GetComponent(typeof(UnityEngine.MeshFilter))))
+        if (!this.frontWheel.gameObject.GetComponent(typeof(UnityEngine.MeshFilter)))
         {
             return;
         }
         
-        if ((!(UnityEngine.MeshFilter)this.rearWheel.gameObject.GetComponent(typeof(UnityEngine.MeshFilter))))
+        if (!this.rearWheel.gameObject.GetComponent(typeof(UnityEngine.MeshFilter)))
         {
             return;
         }
@@ -128,13 +128,13 @@ public class CarController : UnityEngine.MonoBehaviour
         UnityEngine.Transform cForkAngleTransform = new UnityEngine.GameObject().transform;
         cForkAngleTransform.parent = this.frontFork;
         cForkAngleTransform.localPosition = UnityEngine.Vector3.zero;
-        cForkAngleTransform.Rotate(new UnityEngine.Vector3(-this.rake, (float)0, (float)0));
+        cForkAngleTransform.Rotate(new UnityEngine.Vector3(-this.rake, 0f, 0f));
         UnityEngine.Vector3 cCurrentForkAngle = cForkAngleTransform.TransformDirection(UnityEngine.Vector3.up);
         this.defaultForkAngle = this.frontFork.localRotation;
         this.frontWheel.parent = this.frontFork;
         UnityEngine.WheelCollider cFWheelCol = (UnityEngine.WheelCollider)this.frontWheel.gameObject.AddComponent(typeof(UnityEngine.WheelCollider));
-        cFWheelCol.radius = this.frontWheelSize.y * this.transform.localScale.y / (float)2;
-        cFWheelCol.suspensionDistance = (float)0;
+        cFWheelCol.radius = this.frontWheelSize.y * this.transform.localScale.y / 2f;
+        cFWheelCol.suspensionDistance = 0f;
         float stiffness = 0.02f;
         UnityEngine.WheelFrictionCurve frontForward = cFWheelCol.forwardFriction;
         frontForward.stiffness = stiffness;
@@ -143,8 +143,8 @@ public class CarController : UnityEngine.MonoBehaviour
         frontSideways.stiffness = stiffness;
         cFWheelCol.sidewaysFriction = frontSideways;
         UnityEngine.WheelCollider cRWheelCol = (UnityEngine.WheelCollider)this.rearWheel.gameObject.AddComponent(typeof(UnityEngine.WheelCollider));
-        cRWheelCol.radius = this.rearWheelSize.y * this.transform.localScale.y / (float)2;
-        cRWheelCol.suspensionDistance = (float)0;
+        cRWheelCol.radius = this.rearWheelSize.y * this.transform.localScale.y / 2f;
+        cRWheelCol.suspensionDistance = 0f;
         UnityEngine.WheelFrictionCurve rearForward = cRWheelCol.forwardFriction;
         rearForward.stiffness = stiffness;
         cRWheelCol.forwardFriction = rearForward;
@@ -172,53 +172,52 @@ public class CarController : UnityEngine.MonoBehaviour
         }
         
         this.relativeVelocity = this.transform.InverseTransformDirection(this.rigidbody.velocity);
-        this.veloSteer = (int)UnityEngine.Mathf.Clamp((float)this.maxSteer - UnityEngine.Mathf.Abs(this.relativeVelocity.z) * 0.5f, (float)this.minSteer, (float)this.maxSteer);
-        this.motorAmount = UnityEngine.Input.GetAxis("Vertical") * (float)this.motorPower * UnityEngine.Time.deltaTime;
-        this.steerAngle = UnityEngine.Input.GetAxis("Horizontal") * (float)this.veloSteer;
+        this.veloSteer = (int)UnityEngine.Mathf.Clamp(this.maxSteer - UnityEngine.Mathf.Abs(this.relativeVelocity.z) * 0.5f, this.minSteer, this.maxSteer);
+        this.motorAmount = UnityEngine.Input.GetAxis("Vertical") * this.motorPower * UnityEngine.Time.deltaTime;
+        this.steerAngle = UnityEngine.Input.GetAxis("Horizontal") * this.veloSteer;
         this.handBrake = (UnityEngine.Input.GetButton("Jump") ? 1f : 0f) * this.mass;
         float eulerX = this.transform.localEulerAngles.x;
         float eulerY = this.transform.localEulerAngles.y;
         float eulerZ = this.transform.localEulerAngles.z;
-        if (!(eulerX <= (float)180))
+        if (!(eulerX <= 180f))
         {
-            eulerX = eulerX - (float)360;
+            eulerX = eulerX - 360f;
         }
         
-        if (!(eulerY <= (float)180))
+        if (!(eulerY <= 180f))
         {
-            eulerY = eulerY - (float)360;
+            eulerY = eulerY - 360f;
         }
         
-        if (!(eulerZ <= (float)180))
+        if (!(eulerZ <= 180f))
         {
-            eulerZ = eulerZ - (float)360;
+            eulerZ = eulerZ - 360f;
         }
         
-        float cTilt = UnityEngine.Mathf.Clamp01(this.relativeVelocity.z / (float)20);
+        float cTilt = UnityEngine.Mathf.Clamp01(this.relativeVelocity.z / 20f);
         float cCounterTilt = (1f - cTilt) * 0.9f;
         this.steerLean = this.steerAngle * cTilt;
         this.steerAmount = this.steerAngle - this.steerLean * cCounterTilt;
-        float cLeanAngle = -this.steerLean;
         UnityEngine.Vector3 leanAngles = this.transform.localEulerAngles;
-        leanAngles.z = cLeanAngle;
+        leanAngles.z = -this.steerLean;
         this.transform.localEulerAngles = leanAngles;
-        this.frontFork.localRotation = (UnityEngine.Quaternion)this.defaultForkAngle;
+        this.frontFork.localRotation = this.defaultForkAngle;
         eulerX = this.transform.localEulerAngles.x;
         eulerY = this.transform.localEulerAngles.y;
         eulerZ = this.transform.localEulerAngles.z;
-        if (!(eulerX <= (float)180))
+        if (!(eulerX <= 180f))
         {
-            eulerX = eulerX - (float)360;
+            eulerX = eulerX - 360f;
         }
         
-        if (!(eulerY <= (float)180))
+        if (!(eulerY <= 180f))
         {
-            eulerY = eulerY - (float)360;
+            eulerY = eulerY - 360f;
         }
         
-        if (!(eulerZ <= (float)180))
+        if (!(eulerZ <= 180f))
         {
-            eulerZ = eulerZ - (float)360;
+            eulerZ = eulerZ - 360f;
         }
         
         this.lastX = eulerX;
@@ -239,8 +238,8 @@ public class CarController : UnityEngine.MonoBehaviour
 
     public virtual void doReset()
     {
-        this.transform.position = this.transform.position + new UnityEngine.Vector3((float)0, 0.5f, (float)0);
-        this.transform.rotation = UnityEngine.Quaternion.Euler((float)0, this.transform.localEulerAngles.y, (float)0);
+        this.transform.position = this.transform.position + new UnityEngine.Vector3(0f, 0.5f, 0f);
+        this.transform.rotation = UnityEngine.Quaternion.Euler(0f, this.transform.localEulerAngles.y, 0f);
         this.rigidbody.velocity = UnityEngine.Vector3.zero;
         this.rigidbody.angularVelocity = UnityEngine.Vector3.zero;
         return;
