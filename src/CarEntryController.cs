@@ -235,7 +235,7 @@ public class CarEntryController : MonoBehaviour
 	public virtual IEnumerator ShowInterstitialAd()
 	{
 		yield return new WaitForSeconds(1f);
-		AdmobAdAndroid.Instance().LoadInterstitialAd(false, (Dictionary<string, string>)null, 0);
+		AdmobAdAndroid.Instance().LoadInterstitialAd(false, null, 0);
 	}
 
 	public virtual IEnumerator Lose()

@@ -125,18 +125,14 @@ public class Crack : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator WaitThenEnableTrigger()
     {
-        UnityEngine.WaitForSeconds cWait;
-        cWait = new UnityEngine.WaitForSeconds((float)2);
-        yield return cWait;
+        yield return new UnityEngine.WaitForSeconds(2f);
         this.collider.isTrigger = true;
         this.TriggerEnabled = true;
     }
 
     public virtual IEnumerator WaitThenDisableTrigger()
     {
-        UnityEngine.WaitForSeconds cWait;
-        cWait = new UnityEngine.WaitForSeconds((float)2);
-        yield return cWait;
+        yield return new UnityEngine.WaitForSeconds(2f);
         this.collider.isTrigger = false;
         this.TriggerEnabled = false;
     }

@@ -217,7 +217,7 @@ public class LevelProgress : MonoBehaviour
 
     public virtual IEnumerator Lose()
     {
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3f);
         this.LoseObject.SetActiveRecursively(true);
         if (!this.SoundOk)
         {
