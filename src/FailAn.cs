@@ -17,26 +17,20 @@ public class FailAn : MonoBehaviour
 if(!(transform.localScale.x >= 0))
 {
 
-int XS;
-Vector3 SideSide;
-SideSide = transform.localScale;
-XS = 0;
-SideSide.x = XS;
-transform.localScale = SideSide;
+Vector3 xCleared;
+xCleared = transform.localScale;
+xCleared.x = 0;
+transform.localScale = xCleared;
 
-int Wd;
-Vector3 Front;
-Front = transform.localScale;
-Wd = 0;
-Front.y = Wd;
-transform.localScale = Front;
+Vector3 yCleared;
+yCleared = transform.localScale;
+yCleared.y = 0;
+transform.localScale = yCleared;
 
-int Ths;
-Vector3 Back;
-Back = transform.localScale;
-Ths = 0;
-Back.z = Ths;
-transform.localScale = Back;
+Vector3 zCleared;
+zCleared = transform.localScale;
+zCleared.z = 0;
+transform.localScale = zCleared;
 }
 
 }
