@@ -34,9 +34,9 @@ public class Open : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerStay(Collider dor)
+	public virtual void OnTriggerStay(Collider other)
 	{
-		if (dor.tag == "Player")
+		if (other.tag == "Player")
 		{
 			CarEntryController.CanEnterCar = true;
 			print("OK");
@@ -61,9 +61,9 @@ public class Open : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerExit(Collider dor)
+	public virtual void OnTriggerExit(Collider other)
 	{
-		if (dor.tag == "Player")
+		if (other.tag == "Player")
 		{
 			CarEntryController.CanEnterCar = false;
 		}
