@@ -20,7 +20,7 @@ public class GuiScaler : MonoBehaviour
         GUIText[] guitxts = ((GUIText[])UnityEngine.Object.FindObjectsOfType(typeof(GUIText)));
         // On a 1600 x 960 screen both factors are 2, so an inset of (10, 20, 50, 40) becomes (20,
         // 40, 100, 80). Running this again would scale it again.
-        Vector2 resPC = new Vector2(Screen.width / 800f, Screen.height / 480f);
+        Vector2 resPC = new Vector2(Screen.width / oriScale.x, Screen.height / oriScale.y);
         for (int i = 0; i < textures.Length; i++) {
             GUITexture tx = textures[i];
             tx.pixelInset = new Rect(tx.pixelInset.x * resPC.x, tx.pixelInset.y * resPC.y, tx.pixelInset.width * resPC.x, tx.pixelInset.height * resPC.y);

@@ -32,7 +32,7 @@ public class Screens : MonoBehaviour
         GUIText[] guitxts = ((GUIText[])UnityEngine.Object.FindObjectsOfType(typeof(GUIText)));
         // Each element is multiplied once per Start: a width of 400 on a 1200 x 720 screen gets
         // factor 1.5 and becomes 600.
-        Vector2 resPC = new Vector2(Screen.width / 800f, Screen.height / 480f);
+        Vector2 resPC = new Vector2(Screen.width / oriScale.x, Screen.height / oriScale.y);
         // The screens are hidden again inside this loop, so if no GUITexture is found they stay
         // active.
         for (int i = 0; i < textures.Length; i++) {
